@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using Windows.Foundation.Metadata;
+using GuidAttribute = Windows.Foundation.Metadata.GuidAttribute;
 
 #pragma warning disable 108 // disable the 'new' keyword warning
 
@@ -7,6 +8,8 @@ using Windows.Foundation.Metadata;
 
 namespace ToastHelper
 {
+    internal interface IToastUtilsClass { }
+
     /// <summary>
     /// This GUID identifies the static interface, and both of its members surface as static methods
     /// of ToastUtils.
@@ -38,12 +41,13 @@ namespace ToastHelper
     [Static(typeof(global::ToastHelper.IToastUtilsStatic), 0x1000000)]
     public sealed class ToastUtils : global::ToastHelper.IToastUtilsClass, global::Windows.Foundation.IStringable
     {
-        public extern ToastUtils();
+        public ToastUtils() { }
 
-        public static extern string GetUpdateAvailableToastText();
+        public static string GetUpdateAvailableToastText() => ToastSender.GetUpdateAvailableToastText();
 
-        public static extern uint SendToast([In] global::Windows.Foundation.Collections.IMap<string, string> launchParameters, [In] string text1, [In] string text2);
+        public static uint SendToast([In] global::Windows.Foundation.Collections.IMap<string, string> launchParameters, [In] string text1, [In] string text2)
+            => ToastSender.SendToast(launchParameters, text1, text2);
 
-        extern string global::Windows.Foundation.IStringable.ToString();
+        string global::Windows.Foundation.IStringable.ToString() => ToString();
     }
 }
