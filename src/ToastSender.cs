@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using Windows.UI.Notifications;
 using Windows.Data.Xml.Dom;
 using System.Linq;
@@ -43,13 +45,13 @@ namespace ToastHelper
                             queryString.Append(",");
 
                         queryString.Append("\"");
-                        queryString.Append(key);
+                        queryString.Append(JsonEncodedText.Encode(key, JavaScriptEncoder.UnsafeRelaxedJsonEscaping).Value);
                         queryString.Append("\"");
 
                         queryString.Append(":");
 
                         queryString.Append("\"");
-                        queryString.Append(launchParameters[key]);
+                        queryString.Append(JsonEncodedText.Encode(launchParameters[key] ?? "", JavaScriptEncoder.UnsafeRelaxedJsonEscaping).Value);
                         queryString.Append("\"");
                     }
                     queryString.Append("}");

@@ -24,6 +24,8 @@ public class ToastUtilsTests
         Assert.Equal(0u, result);
         Assert.Equal("{\"a\":\"1\",\"b\":\"2\"}", (string)toast.Attribute("launch"));
         Assert.Equal(new[] { "Hello", "World" }, toast.Descendants("text").Select(t => t.Value));
+        var quoted = Send(new StringMap { ["k\""] = "x\"y\\z" }).Item2;
+        Assert.Equal("{\"k\\\"\":\"x\\\"y\\\\z\"}", (string)quoted.Attribute("launch"));
     }
 
     [Fact]
