@@ -2,10 +2,6 @@ using System.Runtime.InteropServices;
 using Windows.Foundation.Metadata;
 using GuidAttribute = Windows.Foundation.Metadata.GuidAttribute;
 
-#pragma warning disable 108 // disable the 'new' keyword warning
-
-#pragma warning disable 436 // don't warn about conflicts with types imported from WinMD
-
 namespace ToastHelper
 {
     internal interface IToastUtilsClass { }
